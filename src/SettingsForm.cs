@@ -296,6 +296,7 @@ namespace AboutBox {
             resources.ApplyResources(updateButton, StringDecoder.GetString493());
             updateButton.Name = StringDecoder.GetString493();
             updateButton.UseVisualStyleBackColor = true;
+            updateButton.Click += DownloadPendingNames;
             resources.ApplyResources(maxItemsLabel, StringDecoder.GetString22());
             maxItemsLabel.Name = StringDecoder.GetString22();
             resources.ApplyResources(maxItemsUpDown, StringDecoder.GetString494());
