@@ -4,9 +4,14 @@ namespace AboutBox.Tests
     using System.Windows.Forms;
     using Xunit;
 
-    public class SettingsFormTests : CleanState
+    public class SettingsFormTests : CleanState, IDisposable
     {
         private readonly MainForm mainForm = Ui.ShowMainForm();
+
+        public void Dispose()
+        {
+            this.mainForm.Dispose();
+        }
 
         /// <summary>
         /// Opens the settings dialog from the main window's button, runs the steps in it and ends

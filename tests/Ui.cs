@@ -51,7 +51,7 @@ namespace AboutBox.Tests
         }
 
         /// <summary>
-        /// Answers the message box with the given caption by its OK button.
+        /// Answers the message box with the given caption by the named button.
         /// </summary>
         internal static void AnswerMessage(string caption, string button)
         {
@@ -132,10 +132,7 @@ namespace AboutBox.Tests
                 {
                     HttpListenerContext context = this.listener.GetContext();
                     string page;
-                    lock (this.Pages)
-                    {
-                        this.Pages.TryGetValue(context.Request.Url.AbsolutePath, out page);
-                    }
+                    this.Pages.TryGetValue(context.Request.Url.AbsolutePath, out page);
                     if (page == null)
                     {
                         context.Response.StatusCode = 404;
