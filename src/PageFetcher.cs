@@ -94,8 +94,14 @@ namespace AboutBox
                 this.content = this.reader.ReadToEnd();
                 return this.content;
             }
-            catch
+            catch (Exception exception)
             {
+                // An error status throws with its response attached, which holds the connection
+                // until it is closed.
+                if (exception is WebException webException && webException.Response != null)
+                {
+                    webException.Response.Close();
+                }
                 this.content = null;
                 return this.content;
             }

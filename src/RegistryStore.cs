@@ -42,12 +42,17 @@ namespace AboutBox
                 // Defaults are written only when this subkey is missing, so existing user entries
                 // are never overwritten. If it exists, the key still points at the parent opened
                 // above and is closed after the block.
-                if (key.OpenSubKey(StringDecoder.GetString265(), true) == null)
+                RegistryKey marker = key.OpenSubKey(StringDecoder.GetString265(), true);
+                RegistryKey parent;
+                if (marker == null)
                 {
                     // CreateSubKey returns the new child, so the next call nests the second subkey
-                    // inside the first. The six values then land on that inner key.
-                    key = key.CreateSubKey(StringDecoder.GetString265());
-                    key = key.CreateSubKey(StringDecoder.GetString636());
+                    // inside the first. The six values then land on that inner key. Each parent is
+                    // closed once its child is open.
+                    parent = key.CreateSubKey(StringDecoder.GetString265());
+                    key.Close();
+                    key = parent.CreateSubKey(StringDecoder.GetString636());
+                    parent.Close();
                     key.SetValue(StringDecoder.GetString226(), StringDecoder.GetString637());
                     key.SetValue(StringDecoder.GetString227(), StringDecoder.GetString638());
                     key.SetValue(StringDecoder.GetString228(), StringDecoder.GetString639());
@@ -59,8 +64,9 @@ namespace AboutBox
                     // the previous handle was closed. All entries are sibling subkeys under the
                     // same path and share the same six value names.
                     key = Registry.CurrentUser;
-                    key = key.OpenSubKey(StringDecoder.GetString643(), true);
-                    key = key.CreateSubKey(StringDecoder.GetString644());
+                    parent = key.OpenSubKey(StringDecoder.GetString643(), true);
+                    key = parent.CreateSubKey(StringDecoder.GetString644());
+                    parent.Close();
                     key.SetValue(StringDecoder.GetString226(), StringDecoder.GetString645());
                     key.SetValue(StringDecoder.GetString227(), StringDecoder.GetString646());
                     key.SetValue(StringDecoder.GetString228(), StringDecoder.GetString647());
@@ -69,14 +75,19 @@ namespace AboutBox
                     key.SetValue(StringDecoder.GetString231(), StringDecoder.GetString650());
                     key.Close();
                     key = Registry.CurrentUser;
-                    key = key.OpenSubKey(StringDecoder.GetString643(), true);
-                    key = key.CreateSubKey(StringDecoder.GetString651());
+                    parent = key.OpenSubKey(StringDecoder.GetString643(), true);
+                    key = parent.CreateSubKey(StringDecoder.GetString651());
+                    parent.Close();
                     key.SetValue(StringDecoder.GetString226(), StringDecoder.GetString652());
                     key.SetValue(StringDecoder.GetString227(), StringDecoder.GetString653());
                     key.SetValue(StringDecoder.GetString228(), StringDecoder.GetString654());
                     key.SetValue(StringDecoder.GetString229(), StringDecoder.GetString655());
                     key.SetValue(StringDecoder.GetString230(), StringDecoder.GetString656());
                     key.SetValue(StringDecoder.GetString231(), StringDecoder.GetString657());
+                }
+                else
+                {
+                    marker.Close();
                 }
                 // This reaches the same handle whether or not the seeding branch ran. The finally
                 // block may close it a second time, which RegistryKey allows.

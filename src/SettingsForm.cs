@@ -191,9 +191,8 @@ namespace AboutBox {
                         AppSettings.SyncValue(ref cachedTextBox, StringDecoder.GetString197());
                     } catch {
                         MessageBox.Show(StringDecoder.GetString483(), StringDecoder.GetString484(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
                     }
-                    // This success message is shown even after the import error message above,
-                    // because the catch does not return.
                     MessageBox.Show(StringDecoder.GetString485(), StringDecoder.GetString486(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 } else {
                     MessageBox.Show(StringDecoder.GetString487(), StringDecoder.GetString488(), MessageBoxButtons.OK, MessageBoxIcon.Hand);

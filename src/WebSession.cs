@@ -97,6 +97,10 @@ namespace AboutBox
                 {
                     this.responseStream.Close();
                 }
+                if (this.response != null)
+                {
+                    this.response.Close();
+                }
             }
         }
     }
