@@ -43,13 +43,12 @@ namespace AboutBox
                 // are never overwritten. If it exists, the key still points at the parent opened
                 // above and is closed after the block.
                 RegistryKey marker = key.OpenSubKey(StringDecoder.GetString265(), true);
-                RegistryKey parent;
                 if (marker == null)
                 {
                     // CreateSubKey returns the new child, so the next call nests the second subkey
                     // inside the first. The six values then land on that inner key. Each parent is
                     // closed once its child is open.
-                    parent = key.CreateSubKey(StringDecoder.GetString265());
+                    RegistryKey parent = key.CreateSubKey(StringDecoder.GetString265());
                     key.Close();
                     key = parent.CreateSubKey(StringDecoder.GetString636());
                     parent.Close();
