@@ -6,7 +6,6 @@ namespace AboutBox
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
     using System.Configuration;
-    using System.Runtime.CompilerServices;
     using System.Windows.Forms;
 
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "12.0.0.0")]
@@ -14,7 +13,6 @@ namespace AboutBox
     {
         private static AppSettings defaultInstance = ((AppSettings) SettingsBase.Synchronized(new AppSettings()));
 
-        [SpecialName]
         public static AppSettings Instance()
         {
             return defaultInstance;

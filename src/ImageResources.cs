@@ -7,7 +7,6 @@ namespace AboutBox
     using System.Drawing;
     using System.Globalization;
     using System.Resources;
-    using System.Runtime.CompilerServices;
 
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), DebuggerNonUserCode]
     internal class ImageResources
@@ -19,313 +18,261 @@ namespace AboutBox
         {
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap01()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString670(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap02()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString671(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap03()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString672(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap04()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString673(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap05()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString674(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap06()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString675(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap07()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString676(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap08()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString677(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap09()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString678(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap10()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString679(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap11()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString680(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap12()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString681(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap13()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString682(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap14()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString683(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap15()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString684(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap16()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString685(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap17()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString686(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap18()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString687(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap19()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString688(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap20()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString689(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap21()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString690(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap22()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString691(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap23()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString692(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap24()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString693(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap25()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString694(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap26()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString695(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap27()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString41(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap28()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString696(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap29()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString697(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap30()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString698(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap31()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString699(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap32()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString700(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap33()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString701(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap34()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString702(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap35()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString703(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap36()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString704(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap37()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString705(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap38()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString706(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap39()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString707(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap40()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString708(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap41()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString709(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap42()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString710(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap43()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString711(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap44()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString712(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap45()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString713(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap46()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString714(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap47()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString715(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap48()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString716(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap49()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString717(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap50()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString718(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap51()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString719(), resourceCulture);
         }
 
-        [SpecialName]
         internal static Bitmap Bitmap52()
         {
             return (Bitmap) ResourceManager.GetObject(StringDecoder.GetString720(), resourceCulture);
