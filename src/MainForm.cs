@@ -40,8 +40,8 @@ namespace AboutBox {
             RegistryStore.EnsureKeys();
             RegistryStore.LoadLists();
             RegistryStore.PopulateListView(ref sourcesListView);
-            AppSettings.SyncValue(RegistryStore.HistoryNames, StringDecoder.GetString198());
-            AppSettings.SyncValue(RegistryStore.CachedNames, StringDecoder.GetString197());
+            AppSettings.SyncValue(RegistryStore.PhoneTags, StringDecoder.GetString198());
+            AppSettings.SyncValue(RegistryStore.FaxTags, StringDecoder.GetString197());
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace AboutBox {
                 MessageBox.Show("The page could not be read.", Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            foreach (List<string> tags in new List<string>[] { RegistryStore.HistoryNames, RegistryStore.CachedNames }) {
+            foreach (List<string> tags in new List<string>[] { RegistryStore.PhoneTags, RegistryStore.FaxTags }) {
                 foreach (string tag in tags) {
                     foreach (Match match in Regex.Matches(content, Regex.Escape(tag) + NumberPattern)) {
                         AddResult(tag, match.Groups[1].Value, address);

@@ -17,8 +17,8 @@ namespace AboutBox
         internal static List<string> AddedNames = new List<string>();
         internal static List<string> ExcludedNames = new List<string>();
         internal static List<string> PendingNames = new List<string>();
-        internal static List<string> CachedNames = new List<string>();
-        internal static List<string> HistoryNames = new List<string>();
+        internal static List<string> FaxTags = new List<string>();
+        internal static List<string> PhoneTags = new List<string>();
         internal static List<string> BlockedNames = new List<string>();
         internal static List<string> TrustedNames = new List<string>();
         internal static Dictionary<string, TagPair> EntriesByName;

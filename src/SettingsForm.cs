@@ -33,13 +33,13 @@ namespace AboutBox {
 
         private Button importButton;
 
-        private GroupBox cachedGroupBox;
+        private GroupBox faxTagsGroupBox;
 
-        private TextBox cachedTextBox;
+        private TextBox faxTagsTextBox;
 
-        private GroupBox historyGroupBox;
+        private GroupBox phoneTagsGroupBox;
 
-        private TextBox historyTextBox;
+        private TextBox phoneTagsTextBox;
 
         private TabPage namesTabPage;
 
@@ -64,8 +64,8 @@ namespace AboutBox {
             if (AppState.IsRegistered) {
                 updateButton.Enabled = true;
             }
-            AppSettings.SyncValue(ref historyTextBox, StringDecoder.GetString198());
-            AppSettings.SyncValue(ref cachedTextBox, StringDecoder.GetString197());
+            AppSettings.SyncValue(ref phoneTagsTextBox, StringDecoder.GetString198());
+            AppSettings.SyncValue(ref faxTagsTextBox, StringDecoder.GetString197());
             AppSettings.SyncValue(ref seenTextBox, StringDecoder.GetString474());
             AppSettings.SyncValue(ref addedTextBox, StringDecoder.GetString475());
             optionCheckBox.Checked = AppSettings.OptionEnabled;
@@ -93,13 +93,13 @@ namespace AboutBox {
             } catch {
             }
             try {
-                AppSettings.SyncValue(cachedTextBox.Text, StringDecoder.GetString197());
-                AppSettings.SyncValue(RegistryStore.CachedNames, StringDecoder.GetString197());
+                AppSettings.SyncValue(faxTagsTextBox.Text, StringDecoder.GetString197());
+                AppSettings.SyncValue(RegistryStore.FaxTags, StringDecoder.GetString197());
             } catch {
             }
             try {
-                AppSettings.SyncValue(historyTextBox.Text, StringDecoder.GetString198());
-                AppSettings.SyncValue(RegistryStore.HistoryNames, StringDecoder.GetString198());
+                AppSettings.SyncValue(phoneTagsTextBox.Text, StringDecoder.GetString198());
+                AppSettings.SyncValue(RegistryStore.PhoneTags, StringDecoder.GetString198());
             } catch {
             }
             // NumericUpDown yields a decimal; the cast to int is exact because the control holds
@@ -187,8 +187,8 @@ namespace AboutBox {
                 if (content.IndexOf(StringDecoder.GetString480()) >= 0 && content.IndexOf(StringDecoder.GetString481()) >= 0 && content.IndexOf(StringDecoder.GetString482()) >= 0) {
                     try {
                         AppSettings.ImportList(content);
-                        AppSettings.SyncValue(ref historyTextBox, StringDecoder.GetString198());
-                        AppSettings.SyncValue(ref cachedTextBox, StringDecoder.GetString197());
+                        AppSettings.SyncValue(ref phoneTagsTextBox, StringDecoder.GetString198());
+                        AppSettings.SyncValue(ref faxTagsTextBox, StringDecoder.GetString197());
                     } catch {
                         MessageBox.Show(StringDecoder.GetString483(), StringDecoder.GetString484(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
@@ -217,13 +217,13 @@ namespace AboutBox {
             } catch {
             }
             try {
-                AppSettings.SyncValue(cachedTextBox.Text, StringDecoder.GetString197());
-                AppSettings.SyncValue(RegistryStore.CachedNames, StringDecoder.GetString197());
+                AppSettings.SyncValue(faxTagsTextBox.Text, StringDecoder.GetString197());
+                AppSettings.SyncValue(RegistryStore.FaxTags, StringDecoder.GetString197());
             } catch {
             }
             try {
-                AppSettings.SyncValue(historyTextBox.Text, StringDecoder.GetString198());
-                AppSettings.SyncValue(RegistryStore.HistoryNames, StringDecoder.GetString198());
+                AppSettings.SyncValue(phoneTagsTextBox.Text, StringDecoder.GetString198());
+                AppSettings.SyncValue(RegistryStore.PhoneTags, StringDecoder.GetString198());
             } catch {
             }
             RegistryStore.MaxCheckedItems = (int)maxItemsUpDown.Value;
@@ -254,10 +254,10 @@ namespace AboutBox {
             filtersTabPage = new TabPage();
             optionCheckBox = new CheckBox();
             importButton = new Button();
-            cachedGroupBox = new GroupBox();
-            cachedTextBox = new TextBox();
-            historyGroupBox = new GroupBox();
-            historyTextBox = new TextBox();
+            faxTagsGroupBox = new GroupBox();
+            faxTagsTextBox = new TextBox();
+            phoneTagsGroupBox = new GroupBox();
+            phoneTagsTextBox = new TextBox();
             namesTabPage = new TabPage();
             seenLabel = new Label();
             addedLabel = new Label();
@@ -267,8 +267,8 @@ namespace AboutBox {
             generalTabPage.SuspendLayout();
             maxItemsUpDown.BeginInit();
             filtersTabPage.SuspendLayout();
-            cachedGroupBox.SuspendLayout();
-            historyGroupBox.SuspendLayout();
+            faxTagsGroupBox.SuspendLayout();
+            phoneTagsGroupBox.SuspendLayout();
             namesTabPage.SuspendLayout();
             SuspendLayout();
             resources.ApplyResources(cancelButton, StringDecoder.GetString490());
@@ -304,8 +304,8 @@ namespace AboutBox {
             resources.ApplyResources(filtersTabPage, StringDecoder.GetString495());
             filtersTabPage.Controls.Add(optionCheckBox);
             filtersTabPage.Controls.Add(importButton);
-            filtersTabPage.Controls.Add(cachedGroupBox);
-            filtersTabPage.Controls.Add(historyGroupBox);
+            filtersTabPage.Controls.Add(faxTagsGroupBox);
+            filtersTabPage.Controls.Add(phoneTagsGroupBox);
             filtersTabPage.Name = StringDecoder.GetString495();
             filtersTabPage.UseVisualStyleBackColor = true;
             resources.ApplyResources(optionCheckBox, StringDecoder.GetString136());
@@ -315,22 +315,22 @@ namespace AboutBox {
             importButton.Name = StringDecoder.GetString496();
             importButton.UseVisualStyleBackColor = true;
             importButton.Click += ImportButton_Click;
-            cachedGroupBox.Controls.Add(cachedTextBox);
-            resources.ApplyResources(cachedGroupBox, StringDecoder.GetString497());
-            cachedGroupBox.ForeColor = SystemColors.ActiveCaptionText;
-            cachedGroupBox.Name = StringDecoder.GetString497();
-            cachedGroupBox.TabStop = false;
-            cachedTextBox.BackColor = Color.FromArgb(250, 250, 250);
-            resources.ApplyResources(cachedTextBox, StringDecoder.GetString498());
-            cachedTextBox.Name = StringDecoder.GetString498();
-            historyGroupBox.Controls.Add(historyTextBox);
-            resources.ApplyResources(historyGroupBox, StringDecoder.GetString499());
-            historyGroupBox.ForeColor = SystemColors.ActiveCaptionText;
-            historyGroupBox.Name = StringDecoder.GetString499();
-            historyGroupBox.TabStop = false;
-            historyTextBox.BackColor = Color.FromArgb(250, 250, 250);
-            resources.ApplyResources(historyTextBox, StringDecoder.GetString500());
-            historyTextBox.Name = StringDecoder.GetString500();
+            faxTagsGroupBox.Controls.Add(faxTagsTextBox);
+            resources.ApplyResources(faxTagsGroupBox, StringDecoder.GetString497());
+            faxTagsGroupBox.ForeColor = SystemColors.ActiveCaptionText;
+            faxTagsGroupBox.Name = StringDecoder.GetString497();
+            faxTagsGroupBox.TabStop = false;
+            faxTagsTextBox.BackColor = Color.FromArgb(250, 250, 250);
+            resources.ApplyResources(faxTagsTextBox, StringDecoder.GetString498());
+            faxTagsTextBox.Name = StringDecoder.GetString498();
+            phoneTagsGroupBox.Controls.Add(phoneTagsTextBox);
+            resources.ApplyResources(phoneTagsGroupBox, StringDecoder.GetString499());
+            phoneTagsGroupBox.ForeColor = SystemColors.ActiveCaptionText;
+            phoneTagsGroupBox.Name = StringDecoder.GetString499();
+            phoneTagsGroupBox.TabStop = false;
+            phoneTagsTextBox.BackColor = Color.FromArgb(250, 250, 250);
+            resources.ApplyResources(phoneTagsTextBox, StringDecoder.GetString500());
+            phoneTagsTextBox.Name = StringDecoder.GetString500();
             namesTabPage.BackColor = Color.FromArgb(250, 250, 250);
             namesTabPage.Controls.Add(seenLabel);
             namesTabPage.Controls.Add(addedLabel);
@@ -367,10 +367,10 @@ namespace AboutBox {
             maxItemsUpDown.EndInit();
             filtersTabPage.ResumeLayout(false);
             filtersTabPage.PerformLayout();
-            cachedGroupBox.ResumeLayout(false);
-            cachedGroupBox.PerformLayout();
-            historyGroupBox.ResumeLayout(false);
-            historyGroupBox.PerformLayout();
+            faxTagsGroupBox.ResumeLayout(false);
+            faxTagsGroupBox.PerformLayout();
+            phoneTagsGroupBox.ResumeLayout(false);
+            phoneTagsGroupBox.PerformLayout();
             namesTabPage.ResumeLayout(false);
             namesTabPage.PerformLayout();
             ResumeLayout(false);

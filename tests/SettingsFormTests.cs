@@ -33,28 +33,28 @@ namespace AboutBox.Tests
         {
             this.InSettings(form =>
             {
-                Box(form, "historyTextBox").Text = "Tel\nPhone\nTel";
-                Box(form, "cachedTextBox").Text = "Fax";
+                Box(form, "phoneTagsTextBox").Text = "Tel\nPhone\nTel";
+                Box(form, "faxTagsTextBox").Text = "Fax";
                 Box(form, "seenTextBox").Text = "a\n\nb";
                 Box(form, "addedTextBox").Text = "c";
                 Ui.Field<NumericUpDown>(form, "maxItemsUpDown").Value = 5;
                 Ui.Field<CheckBox>(form, "optionCheckBox").Checked = true;
             }, "OK");
-            Assert.Equal(new[] { "Tel", "Phone" }, RegistryStore.HistoryNames);
-            Assert.Equal(new[] { "Fax" }, RegistryStore.CachedNames);
+            Assert.Equal(new[] { "Tel", "Phone" }, RegistryStore.PhoneTags);
+            Assert.Equal(new[] { "Fax" }, RegistryStore.FaxTags);
             Assert.Equal(new[] { "a", "b" }, RegistryStore.SeenNames);
             Assert.Equal(new[] { "c" }, RegistryStore.AddedNames);
             Assert.Equal(5, RegistryStore.MaxCheckedItems);
             string[] shown = null;
             this.InSettings(form =>
             {
-                shown = new[] { Box(form, "historyTextBox").Text, Box(form, "seenTextBox").Text, Ui.Field<CheckBox>(form, "optionCheckBox").Checked.ToString() };
-                Box(form, "historyTextBox").Text = "Mobile";
+                shown = new[] { Box(form, "phoneTagsTextBox").Text, Box(form, "seenTextBox").Text, Ui.Field<CheckBox>(form, "optionCheckBox").Checked.ToString() };
+                Box(form, "phoneTagsTextBox").Text = "Mobile";
                 Ui.Field<CheckBox>(form, "optionCheckBox").Checked = false;
             }, "Cancel");
             Assert.Equal(new[] { "Tels78Phones78", "as78bs78", "True" }, shown);
-            Assert.Equal(new[] { "Tel", "Phone" }, RegistryStore.HistoryNames);
-            this.InSettings(form => shown = new[] { Box(form, "historyTextBox").Text, Ui.Field<CheckBox>(form, "optionCheckBox").Checked.ToString() }, "Cancel");
+            Assert.Equal(new[] { "Tel", "Phone" }, RegistryStore.PhoneTags);
+            this.InSettings(form => shown = new[] { Box(form, "phoneTagsTextBox").Text, Ui.Field<CheckBox>(form, "optionCheckBox").Checked.ToString() }, "Cancel");
             Assert.Equal(new[] { "Tels78Phones78", "True" }, shown);
         }
 
@@ -96,7 +96,7 @@ namespace AboutBox.Tests
                     server.Pages["/s479"] = "Mobile\nFax\n";
                     Ui.Answer(message => message.Text == "s488", message => { refused = true; Ui.Click(message, "OK"); });
                     Ui.Click(form, "Import");
-                    shown = new[] { Box(form, "historyTextBox").Text, Box(form, "cachedTextBox").Text };
+                    shown = new[] { Box(form, "phoneTagsTextBox").Text, Box(form, "faxTagsTextBox").Text };
                 }, "Cancel");
                 Assert.True(refused);
                 Assert.Equal(new[] { "\nTel\nPhone\n", "\nFax\n" }, shown);
