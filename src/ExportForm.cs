@@ -90,8 +90,8 @@ namespace AboutBox {
                             fileStream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
                             writer = new StreamWriter(fileStream);
                             if (lineFormatRadioButton.Checked || columnFormatRadioButton.Checked) {
-                                foreach (ListViewItem lviPhone in listView.Items) {
-                                    writer.Write(lviPhone.SubItems[1].Text + StringDecoder.GetString261());
+                                foreach (ListViewItem listViewItem in listView.Items) {
+                                    writer.Write(listViewItem.SubItems[1].Text + StringDecoder.GetString261());
                                 }
                             } else if (delimitedFormatRadioButton.Checked) {
                                 foreach (ListViewItem listViewItem in listView.Items) {
@@ -114,8 +114,8 @@ namespace AboutBox {
                             // All three formats produce the same output here: number, joining
                             // text, source, then the line separator.
                             if (lineFormatRadioButton.Checked || columnFormatRadioButton.Checked || delimitedFormatRadioButton.Checked) {
-                                foreach (ListViewItem listViewItem2 in listView.Items) {
-                                    writer.Write(listViewItem2.SubItems[1].Text + StringDecoder.GetString461() + listViewItem2.SubItems[2].Text + StringDecoder.GetString261());
+                                foreach (ListViewItem listViewItem in listView.Items) {
+                                    writer.Write(listViewItem.SubItems[1].Text + StringDecoder.GetString461() + listViewItem.SubItems[2].Text + StringDecoder.GetString261());
                                 }
                             }
                             MessageBox.Show(StringDecoder.GetString457(), StringDecoder.GetString458(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -136,16 +136,16 @@ namespace AboutBox {
                             writer = new StreamWriter(fileStream);
                             secondWriter = new StreamWriter(secondFileStream);
                             if (lineFormatRadioButton.Checked || columnFormatRadioButton.Checked) {
-                                foreach (ListViewItem listViewItem3 in listView.Items) {
-                                    writer.Write(listViewItem3.SubItems[1].Text + StringDecoder.GetString261());
-                                    secondWriter.Write(listViewItem3.SubItems[2].Text + StringDecoder.GetString261());
+                                foreach (ListViewItem listViewItem in listView.Items) {
+                                    writer.Write(listViewItem.SubItems[1].Text + StringDecoder.GetString261());
+                                    secondWriter.Write(listViewItem.SubItems[2].Text + StringDecoder.GetString261());
                                 }
                             } else if (delimitedFormatRadioButton.Checked) {
-                                foreach (ListViewItem listViewItem4 in listView.Items) {
-                                    writer.Write(listViewItem4.SubItems[1].Text + StringDecoder.GetString262());
+                                foreach (ListViewItem listViewItem in listView.Items) {
+                                    writer.Write(listViewItem.SubItems[1].Text + StringDecoder.GetString262());
                                     // Sources always use the line separator, even when numbers use
                                     // the delimited one.
-                                    secondWriter.Write(listViewItem4.SubItems[2].Text + StringDecoder.GetString261());
+                                    secondWriter.Write(listViewItem.SubItems[2].Text + StringDecoder.GetString261());
                                 }
                             }
                             MessageBox.Show(StringDecoder.GetString457(), StringDecoder.GetString458(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

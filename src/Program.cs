@@ -42,8 +42,8 @@ namespace AboutBox {
                             // main window replaces it.
                             Thread.Sleep(2000);
                             splash.Close();
-                            MainForm mainForm2 = new MainForm();
-                            mainForm2.Show();
+                            MainForm mainForm = new MainForm();
+                            mainForm.Show();
                             // Application.Run without a form keeps the loop alive after MainForm
                             // closes; something must call Application.Exit to end the process.
                             Application.Run();
