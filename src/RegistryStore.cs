@@ -62,8 +62,7 @@ namespace AboutBox
                     // Each default entry is written through a fresh open from CurrentUser, because
                     // the previous handle was closed. All entries are sibling subkeys under the
                     // same path and share the same six value names.
-                    key = Registry.CurrentUser;
-                    parent = key.OpenSubKey(StringDecoder.GetString643(), true);
+                    parent = Registry.CurrentUser.OpenSubKey(StringDecoder.GetString643(), true);
                     key = parent.CreateSubKey(StringDecoder.GetString644());
                     parent.Close();
                     key.SetValue(StringDecoder.GetString226(), StringDecoder.GetString645());
@@ -73,8 +72,7 @@ namespace AboutBox
                     key.SetValue(StringDecoder.GetString230(), StringDecoder.GetString649());
                     key.SetValue(StringDecoder.GetString231(), StringDecoder.GetString650());
                     key.Close();
-                    key = Registry.CurrentUser;
-                    parent = key.OpenSubKey(StringDecoder.GetString643(), true);
+                    parent = Registry.CurrentUser.OpenSubKey(StringDecoder.GetString643(), true);
                     key = parent.CreateSubKey(StringDecoder.GetString651());
                     parent.Close();
                     key.SetValue(StringDecoder.GetString226(), StringDecoder.GetString652());
@@ -91,8 +89,7 @@ namespace AboutBox
                 // This reaches the same handle whether or not the seeding branch ran. The finally
                 // block may close it a second time, which RegistryKey allows.
                 key.Close();
-                key = Registry.CurrentUser;
-                key = key.OpenSubKey(StringDecoder.GetString643());
+                key = Registry.CurrentUser.OpenSubKey(StringDecoder.GetString643());
                 string[] subKeyNames = key.GetSubKeyNames();
                 key.Close();
                 // This counts only items actually added. Names already in the view are skipped by
@@ -114,7 +111,6 @@ namespace AboutBox
                         }
                     }
                 }
-                subKeyNames = null;
             }
             catch
             {
@@ -125,7 +121,6 @@ namespace AboutBox
                 {
                     key.Close();
                 }
-                key = null;
             }
         }
 
