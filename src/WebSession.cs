@@ -5,6 +5,7 @@ namespace AboutBox
     using System.IO;
     using System.Net;
     using System.Net.Security;
+    using System.Security.Cryptography.X509Certificates;
     using System.Text.RegularExpressions;
 
     internal class WebSession
@@ -54,13 +55,12 @@ namespace AboutBox
                 // This callback is global to the process. It accepts a certificate only when there
                 // are no policy errors, and that rule applies to every HTTPS request made
                 // afterwards.
-                ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, SslPolicyErrors ssl) {
+                ServicePointManager.ServerCertificateValidationCallback = delegate (object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors ssl) {
                     return ssl == SslPolicyErrors.None;
                 };
                 // A fresh container per call means cookies set by one page are not sent with later
                 // loads.
-                CookieContainer container = new CookieContainer();
-                this.request.CookieContainer = container;
+                this.request.CookieContainer = new CookieContainer();
                 this.response = (HttpWebResponse) this.request.GetResponse();
                 if (this.response.StatusCode == HttpStatusCode.OK)
                 {
