@@ -1,4 +1,5 @@
 namespace AboutBox {
+    using Microsoft.Win32;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -129,8 +130,8 @@ namespace AboutBox {
                     content = content.Replace(StringDecoder.GetString262(), StringDecoder.GetString78());
                     content = content.Replace(StringDecoder.GetString260(), StringDecoder.GetString78());
                     content = content.Replace(StringDecoder.GetString259(), StringDecoder.GetString78());
-                    Microsoft.Win32.RegistryKey rootKey = RegistryAccess.OpenRootKey();
-                    Microsoft.Win32.RegistryKey subKey = null;
+                    RegistryKey rootKey = RegistryAccess.OpenRootKey();
+                    RegistryKey subKey = null;
                     try {
                         if (rootKey == null) {
                             // With no root key, nothing is stored and no message is shown; the
